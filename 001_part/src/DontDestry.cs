@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DontDestry : MonoBehaviour {
+
+public virtual void Awake () {
+
+// Keeps the screen awake and this object alive across scene loads.
+Screen.sleepTimeout = -1;
+            DontDestroyOnLoad(this);
+}
+
+public virtual void Update () {
+	
+}
+
+
+
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class MiniMapCamera : MonoBehaviour {
+
+	public Transform Player;
+	
+	void Awake()
+	{
+		Player = GameObject.FindWithTag("Player").transform;
+	}
+	
+	void Update()
+	{
+		// Follows the player on x and z only; the camera keeps its own height.
+		Vector3 pos = transform.position;
+		pos.x = Player.position.x;
+		transform.position = pos;
+		pos = transform.position;
+		pos.z = Player.position.z;
+		transform.position = pos;
+		Quaternion rot = transform.rotation;
+		rot.x = Player.rotation.x;
+		transform.rotation = rot;
+	}
+	
+}

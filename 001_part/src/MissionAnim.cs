@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class MissionAnim : MonoBehaviour {
+
+	public string Anim;
+	public float Speed;
+	
+	/// <summary>
+	/// Anim must name a clip on this object's Animation component.
+	/// </summary>
+	void StartMissionAnim () {
+	
+		animation[Anim].speed = Speed;
+		animation.Play(Anim);
+	}
+	
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class OnClickURL : MonoBehaviour {
+
+	
+	void Start () {
+	
+	}
+	
+ 	void OnClick () 
+	{
+		
+		// Opens the privacy policy in the system browser.
+		Application.OpenURL("www.gamestudio.example/privacy_policy_Mafia.html");
+	
+	}
+	
+}
