@@ -26,6 +26,19 @@ CarInUse[myIndex].SetActive ( true );
 CarSpecs[myIndex].SetActive ( true );
 }
 
+/// <summary>
+/// Steps to the next car, wrapping from the last back to the first.
+/// </summary>
+public virtual void fwd () {
+CarToSelect = CarToSelect < CarInUse.Length - 1 ? CarToSelect + 1 : 0;
+SelectIt ( CarToSelect );
+}
+
+public virtual void Back () {
+CarToSelect = CarToSelect > 0 ? CarToSelect - 1 : CarInUse.Length - 1;
+SelectIt ( CarToSelect );
+}
+
 public virtual void OnEnable () {
 
 CarToSelect = PlayerPrefs.GetInt("SelectedIndex");

@@ -121,7 +121,7 @@ public class GUIManagerJS : MonoBehaviour {
 				break;
 				
 			case "Back":
-				button.SendMessage("Back");
+				button.SendMessage("MoveBack");
 				break;
 				
 			case "Exit":

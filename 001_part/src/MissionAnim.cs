@@ -8,7 +8,7 @@ public class MissionAnim : MonoBehaviour {
 	/// <summary>
 	/// Anim must name a clip on this object's Animation component.
 	/// </summary>
-	void StartMissionAnim () {
+	public void StartMissionAnim () {
 	
 		animation[Anim].speed = Speed;
 		animation.Play(Anim);

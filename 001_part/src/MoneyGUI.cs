@@ -27,7 +27,8 @@ public class MoneyGUI : MonoBehaviour {
 
 	
 	void Start () {
-		
+		Rank = PlayerPrefs.GetInt("Rank");
+		Money = PlayerPrefs.GetInt("Money");
 	}
 	
 	
