@@ -56,11 +56,11 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.now += Time.deltaTime;
             List<Component> live = Live();
             foreach (Component c in live)
                 if (!c.started && Alive(c)) { c.started = true; Call(c, "Start"); }
-            foreach (Component c in live) if (Alive(c)) Call(c, "Update");
+            foreach (Component c in live) if (c.started && Alive(c)) Call(c, "Update");
             foreach (Coroutine co in coroutines.ToArray()) Resume(co);
             coroutines.RemoveAll(co => co.done);
             foreach (Component c in Live()) c.Tick(Time.deltaTime);
@@ -172,7 +172,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.GetValue(c) != null || f.IsInitOnly) continue;
+                if (f.GetValue(c) != null || f.IsInitOnly || f.IsNotSerialized) continue;
                 Type t = f.FieldType;
                 if (t == typeof(string)) f.SetValue(c, "");
                 else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
@@ -284,7 +284,7 @@ namespace UnityEngine
         internal static readonly List<KeyCode> keysUp = new List<KeyCode>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Vector3 mousePosition { get; internal set; }
-        public static Touch[] touches { get; internal set; }
+        public static Touch[] touches { get; internal set; } = new Touch[0];
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
