@@ -172,7 +172,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.GetValue(c) != null || f.IsInitOnly || f.IsNotSerialized) continue;
+                if (f.GetValue(c) != null || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 Type t = f.FieldType;
                 if (t == typeof(string)) f.SetValue(c, "");
                 else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
