@@ -40,7 +40,7 @@ namespace UnityEngine
             Gizmos.drawn.Clear();
             urlOpened = null; quitAsked = false; loadAsked = false;
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
-            Screen.width = 1280; Screen.height = 800;
+            Screen.width = 1280; Screen.height = 800; Screen.sleepTimeout = 0;
             PlayerPrefs.DeleteAll();
             Input.Clear(); Input.axes.Clear();
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
@@ -145,6 +145,7 @@ namespace UnityEngine
         {
             MethodInfo m = Find(c.GetType(), method, value);
             if (m == null) return false;
+            if (method == "OnGUI") GUI.matrix = Matrix4x4.identity; // each OnGUI starts unscaled, as in the engine
             object[] args = m.GetParameters().Length == 0 ? new object[0] : new object[] { value };
             object result = m.Invoke(c, args);
             IEnumerator routine = result as IEnumerator;
