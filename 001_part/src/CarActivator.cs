@@ -10,8 +10,8 @@ public class CarActivator : MonoBehaviour
 	public GameObject[] EnemyCars;
 
 	/// <summary>
-	/// Shows only the chosen player car and the chosen rival car; both indices must fall inside
-	/// their arrays.
+	/// Shows only the chosen player car and the chosen rival car; a scene with no rival cars, such
+	/// as the demo race, shows the player's alone. The indices must fall inside their arrays.
 	/// </summary>
 	public virtual void Awake ()
 	{
@@ -22,6 +22,7 @@ public class CarActivator : MonoBehaviour
 			EnemyCars[j].SetActive(false);
 		}
 		PlayerCars[PlayerIndex].SetActive(true);
-		EnemyCars[EnemyIndex].SetActive(true);
+		if (EnemyCars.Length > 0)
+			EnemyCars[EnemyIndex].SetActive(true);
 	}
 }
