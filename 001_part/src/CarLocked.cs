@@ -115,8 +115,8 @@ public class CarLocked : MonoBehaviour {
 			if(GUI.Button(SelectR, "", BuyStyle))
 			{	
 				// The comparison is strict, so having exactly CarPrice credits is not enough to
-				// buy the car. TotalCredits is read only in Start, so it does not change after a
-				// purchase in the same scene.
+				// buy the car. Money is read again here, as a purchase in this scene changes it.
+				TotalCredits = PlayerPrefs.GetInt("Money");
 				if(TotalCredits > CarPrice && locked)
 				{
 					Camera.main.SendMessage("Buy");

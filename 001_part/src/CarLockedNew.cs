@@ -54,6 +54,7 @@ public class CarLockedNew : MonoBehaviour {
 	public virtual void BuyOrSelect()
 	{	
 		// As in CarLocked, the car can be bought only with strictly more credits than the price.
+		TotalCredits = PlayerPrefs.GetInt("Money");
 		if(TotalCredits > CarPrice && locked)
 		{
 			PlayerPrefs.SetString(CarName,"Unlocked");
