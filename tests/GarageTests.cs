@@ -98,12 +98,8 @@ public class GarageTests : Scene
 		s.SendMessage("OnClick");
 	}
 
-	static void Buy(CarLockedNew car)
-	{
-		UIButton b = Add<UIButton>("Buy");
-		b.onClick.Add(new EventDelegate(car, "BuyOrSelect"));
-		b.SendMessage("OnClick");
-	}
+	// The buy button's NGUI onClick list, set in the scene, calls BuyOrSelect.
+	static void Buy(CarLockedNew car) { car.SendMessage("BuyOrSelect"); }
 
 	[Fact]
 	public void BuyTakesMoreThanThePrice()
