@@ -45,7 +45,8 @@ namespace UnityEngine
             Input.Clear(); Input.axes.Clear();
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
             AudioListener.pause = false;
-            GUI.matrix = Matrix4x4.identity; GUI.skin = new GUISkin();
+            GUI.matrix = Matrix4x4.identity; GUI.skin = new GUISkin(); GUI.color = Color.white; GUI.depth = 0;
+            Gizmos.color = Color.white;
             QualitySettings.currentLevel = QualityLevel.Good;
         }
 
