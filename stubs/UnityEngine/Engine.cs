@@ -270,14 +270,13 @@ namespace UnityEngine
         public static void Quit() { Engine.quitAsked = true; Debug.Log("Quit"); }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
         public TouchPhase phase;
         public Vector2 position;
-        public int fingerId;
     }
 
     public static class Input

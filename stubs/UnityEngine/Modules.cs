@@ -110,11 +110,10 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
     public class BoxCollider : Collider { }
 
-    public struct JointSpring { public float spring, damper, targetPosition; }
+    public struct JointSpring { public float spring, damper; }
 
     public class WheelCollider : Collider
     {
