@@ -67,7 +67,7 @@ static class Program
 			panels.Add(mission);
 			for (int r = 0; r < 3; r++)
 				Button(Rivals[m * 3 + r], mission, r * 3 - 3, 3 - m * 1.5f, m <= PlayerPrefs.GetInt("Mission") ? "Available" : "Unavailable")
-					.AddComponent<DeactiveParent>().MissionParent = mission;
+					.AddComponent<DeactiveParent>().MissionParent = gui.Missions;
 		}
 		gui.Versus = Panel("Versus", true);
 		Button("Race", gui.Versus, 0, -2);

@@ -20,9 +20,9 @@ public class MenuJobsTests : Scene
 		Clips(bar, 1, "BottomBarDown", "BottomBar");
 	}
 
-	GameObject Rival(string name, GameObject parent)
+	GameObject Rival(string name, GameObject parent, float x = 2)
 	{
-		GameObject b = Button(name, 2, 0, "Available");
+		GameObject b = Button(name, x, 0, "Available");
 		b.AddComponent<DeactiveParent>().MissionParent = parent;
 		return b;
 	}
@@ -79,7 +79,7 @@ public class MenuJobsTests : Scene
 	}
 
 	[Fact]
-	public void AvailableBossSetsTheRaceUnavailableDoesNothing()
+	public void AvailableBossSetsTheRaceARivalAfterItIsNoBossUnavailableDoesNothing()
 	{
 		Menu();
 		GameManager.isBoss = false;
@@ -90,6 +90,8 @@ public class MenuJobsTests : Scene
 		Assert.Equal(("Mission", "Josef", 500, true), (GameManager.GameType, GameManager.EnemyName, GameManager.MissionPrize, GameManager.isBoss));
 		Assert.Equal((6, 5, 15), (EnemyPicLoader.EnemyIndex, CarActivator.EnemyIndex, GetRank.EnemyRank));
 		Assert.Equal((false, true), (parent.activeSelf, versus.activeSelf));
+		Tap(Rival("Drew", parent, 4));
+		Assert.Equal(("Drew", 100, false), (GameManager.EnemyName, GameManager.MissionPrize, GameManager.isBoss));
 	}
 
 	[Fact]

@@ -155,6 +155,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 0;
 					CarActivator.EnemyIndex = 0;
 					GetRank.EnemyRank = 1;
@@ -175,6 +176,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 1;
 					GetRank.EnemyRank = 1;
 					CarActivator.EnemyIndex = 0;
@@ -224,6 +226,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 1;
 					CarActivator.EnemyIndex = 1;
 					GetRank.EnemyRank = 2;
@@ -242,6 +245,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 0;
 					GetRank.EnemyRank = 2;
 					CarActivator.EnemyIndex = 1;
@@ -281,6 +285,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 1;
 					CarActivator.EnemyIndex = 2;
 					GetRank.EnemyRank = 4;
@@ -299,6 +304,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 0;
 					GetRank.EnemyRank = 4;
 					CarActivator.EnemyIndex = 2;
@@ -338,6 +344,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 0;
 					CarActivator.EnemyIndex = 3;
 					GetRank.EnemyRank = 6;
@@ -356,6 +363,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 1;
 					GetRank.EnemyRank = 6;
 					CarActivator.EnemyIndex = 3;
@@ -395,6 +403,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 0;
 					CarActivator.EnemyIndex = 4;
 					GetRank.EnemyRank = 8;
@@ -413,6 +422,7 @@ public class GUIManagerJS : MonoBehaviour {
 					GameManager.GameType = "Mission";
 					GameManager.EnemyName = button.name;
 					GameManager.MissionPrize = 100;
+					GameManager.isBoss = false;
 					EnemyPicLoader.EnemyIndex = 1;
 					GetRank.EnemyRank = 8;
 					CarActivator.EnemyIndex = 4;
