@@ -102,20 +102,21 @@ public class GarageTests : Scene
 	static void Buy(CarLockedNew car) { car.SendMessage("BuyOrSelect"); }
 
 	[Fact]
-	public void BuyTakesMoreThanThePrice()
+	public void BuyTakesExactlyThePriceAndRefusesOneCoinShort()
 	{
-		PlayerPrefs.SetInt("Money", 999);
+		PlayerPrefs.SetInt("Money", 998);
 		CarLocked[] c = Garage("Viper", "McLaren");
 		Assert.Contains("500", Engine.Texts());
 		Engine.TapGUI(garage.R_ArrowR);
 		Engine.TapGUI(c[1].SelectR);
 		Engine.TapGUI(garage.L_ArrowR);
 		Engine.TapGUI(c[0].SelectR);
-		Assert.Equal("Unlocked", PlayerPrefs.GetString("McLaren"));
-		Assert.Equal(500, Money);
-		Assert.Equal("500", coins.text);
+		Assert.Equal(("Locked", 499), (PlayerPrefs.GetString("Viper"), Money));
+		PlayerPrefs.SetInt("Money", 500);
+		Engine.TapGUI(c[0].SelectR);
+		Assert.Equal(("Unlocked", "Unlocked", 0, "0"), (PlayerPrefs.GetString("McLaren"), PlayerPrefs.GetString("Viper"), Money, coins.text));
 		Assert.True(PlayerPrefs.HasKey("1stCar") && PlayerPrefs.HasKey("McLarenBought"));
-		Assert.Equal(new[] { fx.click, fx.buy, fx.click, fx.click }, fx.audio.played);
+		Assert.Equal(new[] { fx.click, fx.buy, fx.click, fx.click, fx.buy }, fx.audio.played);
 	}
 
 	[Fact]
@@ -166,9 +167,9 @@ public class GarageTests : Scene
 	}
 
 	[Fact]
-	public void BuyOrSelectTakesMoreThanThePriceAndEnableSelects()
+	public void BuyOrSelectTakesExactlyThePriceRefusesOneCoinShortAndEnableSelects()
 	{
-		PlayerPrefs.SetInt("Money", 997);
+		PlayerPrefs.SetInt("Money", 996);
 		PlayerPrefs.SetInt("Cobra_Color", 2);
 		CarLockedNew[] c = NGarage("SpeedBolt", "Viper", "Cobra");
 		Assert.False(buyMenu.activeSelf);
@@ -177,16 +178,18 @@ public class GarageTests : Scene
 		Pick(2);
 		Buy(c[2]);
 		Assert.True(PlayerPrefs.HasKey("1stCar") && PlayerPrefs.HasKey("CobraBought"));
-		Assert.Equal(2, PlayerPrefs.GetInt("SelectedIndex"));
+		Assert.Equal((2, 2, "Cobra"), (PlayerPrefs.GetInt("SelectedIndex"), CarActivator.PlayerIndex, GameManager.CarName));
 		Assert.True(c[2].myToggle.isChecked);
 		Engine.Run(0.25f);
 		Assert.Equal(0.75f, buyMenu.animation["BuyMenu"].time, 2);
 		Pick(1);
 		Buy(c[1]);
-		Assert.Equal(499, Money);
+		Assert.Equal(498, Money);
+		PlayerPrefs.SetInt("Money", 499);
+		Buy(c[1]);
+		Assert.Equal((0, 1, "Viper"), (Money, CarActivator.PlayerIndex, GameManager.CarName));
 		Pick(2);
-		Assert.Equal("Cobra", GameManager.CarName);
-		Assert.Equal(2, CarActivator.PlayerIndex);
+		Assert.Equal((2, "Cobra"), (CarActivator.PlayerIndex, GameManager.CarName));
 		Assert.Equal(Paints[2], c[2].Body.GetColor("_DiffuseColor"));
 	}
 

@@ -114,10 +114,10 @@ public class CarLocked : MonoBehaviour {
 			
 			if(GUI.Button(SelectR, "", BuyStyle))
 			{	
-				// The comparison is strict, so having exactly CarPrice credits is not enough to
-				// buy the car. Money is read again here, as a purchase in this scene changes it.
+				// Exactly CarPrice credits is enough to buy the car, as GetMoney tells the player.
+				// Money is read again here, as a purchase in this scene changes it.
 				TotalCredits = PlayerPrefs.GetInt("Money");
-				if(TotalCredits > CarPrice && locked)
+				if(TotalCredits >= CarPrice && locked)
 				{
 					Camera.main.SendMessage("Buy");
 					

@@ -53,9 +53,9 @@ public class CarLockedNew : MonoBehaviour {
 	
 	public virtual void BuyOrSelect()
 	{	
-		// As in CarLocked, the car can be bought only with strictly more credits than the price.
+		// As in CarLocked, the car can be bought with at least the price in credits.
 		TotalCredits = PlayerPrefs.GetInt("Money");
-		if(TotalCredits > CarPrice && locked)
+		if(TotalCredits >= CarPrice && locked)
 		{
 			PlayerPrefs.SetString(CarName,"Unlocked");
 
@@ -79,7 +79,8 @@ public class CarLockedNew : MonoBehaviour {
 			BuyMenu.animation.Play("BuyMenu");
 			
 			PlayerPrefs.SetInt("SelectedIndex",myCarIndex);
-			
+			CarActivator.PlayerIndex = myCarIndex;
+			GameManager.CarName = CarName;
 			
 			myToggle.isChecked = true;
 		}
