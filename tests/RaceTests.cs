@@ -177,6 +177,7 @@ public class RaceTests : Scene
 		Track();
 		Transform mini = Add<MiniMapCamera>("Mini map").transform, follow = Add<SmoothFollow>("Follow").transform, main = cam.transform;
 		mini.position = new Vector3(0, 50, 0);
+		mini.eulerAngles = new Vector3(90, 0, 0);
 		cam.GetComponent<Camera_smoothfollow>().distance = 6;
 		player.transform.position = new Vector3(30, 0, 40);
 		Engine.Run(1);
@@ -188,6 +189,9 @@ public class RaceTests : Scene
 		Engine.Run(2);
 		Assert.True(main.position.z > 33);
 		Assert.Single(cam.audio.played);
+		player.transform.eulerAngles = new Vector3(0, 30, 0);
+		Engine.Run(1);
+		Assert.True(Vector3.Angle(mini.forward, -Vector3.up) < 0.1f && Vector3.Angle(mini.rotation * Vector3.up, player.transform.forward) < 0.1f);
 	}
 
 	void NguiRace(string position)

@@ -18,9 +18,10 @@ public class MiniMapCamera : MonoBehaviour {
 		pos = transform.position;
 		pos.z = Player.position.z;
 		transform.position = pos;
-		Quaternion rot = transform.rotation;
-		rot.x = Player.rotation.x;
-		transform.rotation = rot;
+		// Turns with the player's heading and keeps its own tilt.
+		Vector3 rot = transform.eulerAngles;
+		rot.y = Player.eulerAngles.y;
+		transform.eulerAngles = rot;
 	}
 	
 }
