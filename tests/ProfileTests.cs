@@ -174,7 +174,7 @@ public class ProfileTests : Scene
 		Assert.True(cars.NextObj.activeSelf);
 		foreach (GameObject a in animated) Assert.True(a.animation.IsPlaying(a.name));
 		Add<OnClickURL>("Privacy").SendMessage("OnClick");
-		Assert.Contains("privacy_policy", Engine.urlOpened);
+		Assert.Matches("^https?://.*privacy_policy", Engine.urlOpened);
 		Add<OnClickExit>("Quit").SendMessage("OnClick");
 		Assert.True(Engine.quitAsked);
 	}

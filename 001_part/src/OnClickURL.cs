@@ -11,7 +11,7 @@ public class OnClickURL : MonoBehaviour {
 	{
 		
 		// Opens the privacy policy in the system browser.
-		Application.OpenURL("www.gamestudio.example/privacy_policy_Mafia.html");
+		Application.OpenURL("https://www.gamestudio.example/privacy_policy_Mafia.html");
 	
 	}
 	
