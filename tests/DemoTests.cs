@@ -113,7 +113,7 @@ public class DemoTests : Scene
 	[Fact]
 	public void TheSpinnerTurnsAboutTheCentreAndLoadingAsksForTheRace()
 	{
-		ay spinner = Add<ay>("Spinner");
+		LoadingSpinner spinner = Add<LoadingSpinner>("Spinner");
 		spinner.loading = true;
 		spinner.loadingTexture = new Texture();
 		Engine.Run(0.5f);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ay : MonoBehaviour {
+public class LoadingSpinner : MonoBehaviour {
 
     public bool loading;
     public Texture loadingTexture;
