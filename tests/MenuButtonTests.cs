@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class MenuJobsTests : Scene
+public class MenuButtonTests : Scene
 {
 	GUIManagerJS gui;
 	GameObject main, missions, versus, bar;
