@@ -19,10 +19,8 @@ public virtual void Start () {
 
 public virtual void Update () {
 
-bool tr = true;
-
 // Escape, which Unity also raises for the Android back key, quits the app.
-if(Input.GetKeyUp(KeyCode.Escape) == tr)
+if(Input.GetKeyUp(KeyCode.Escape))
 Application.Quit();
 }
 

@@ -23,13 +23,11 @@ public virtual void Start () {
 }
 
 public virtual void Update () {
-//value specified as true that is compared against
-	bool True = true;
 //firstly, check for a lap object, with a public bool true	
 	hasfinished = thisobject.hasfinished;
 	// The flag keeps a new countdown coroutine from starting on every later frame while the race
 	// stays finished.
-	if(hasfinished==True){
+	if(hasfinished){
 //set the GUI to be enabled
 	guienabled = true;
 		
@@ -52,15 +50,13 @@ public virtual void Update () {
 }
 
 public virtual void OnGUI () {
-//value specified as true that is compared against	
-	bool True = true;	
 //sets the font colour/type/size according to editor properties.	
 	GUI.color = textcolour;
 	GUI.skin.font = textfont;
 	GUI.skin.label.fontSize = fontsize;
 
 //checks whether GUI is enabled.
-	if(guienabled==True){	
+	if(guienabled){	
 //sets the GUI's depth i.e. priority
 		GUI.depth = guiDepth;
 //sets the message to display depending on position finished.

@@ -69,8 +69,7 @@ public class GUIManagerJS : MonoBehaviour {
 		
 		// Scaling by 1.25 undoes the 0.8 from ButtonDown, since 0.8 × 1.25 = 1.0; changing one
 		// factor without the other makes buttons grow or shrink on every press.
-		Vector3 myScale = button.transform.localScale;
-		button.transform.localScale = myScale * 1.25f ;
+		button.localScale *= 1.25f;
 
 			switch(button.name )
 		{
@@ -470,8 +469,7 @@ public class GUIManagerJS : MonoBehaviour {
 		if (button.tag =="MainButtons")
 			button.renderer.material.mainTexture = button.GetComponent<ChangeTex>().textures[1];
 		
-		Vector3 myScale = button.transform.localScale;
-		button.transform.localScale = myScale * 0.8f ;
+		button.localScale *= 0.8f;
 		
 		
 	}

@@ -13,7 +13,6 @@ public virtual void Start () {
 
 public virtual void Update () {
 
-bool True = true;
 // Check if race is over
 hasFinished = lapScript.hasfinished;
 
@@ -21,7 +20,7 @@ hasFinished = lapScript.hasfinished;
 positionFinished = lapScript.positionfinished;
 
 // The flag latches, so this branch runs only once per scene load.
-if(hasFinished==True && !hasFadedGUIIn){	
+if(hasFinished && !hasFadedGUIIn){	
 
 hasFadedGUIIn = true;
 

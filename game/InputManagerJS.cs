@@ -41,9 +41,7 @@ public class InputManagerJS : MonoBehaviour {
 		
 		else if (Input.GetMouseButtonUp(0))
 		{
-			if (button == null)
-				button = null;
-			else
+			if (button != null)
 				GUIManagerJS.Instance().ButtonUp(button);
 		}
 		
@@ -71,9 +69,7 @@ public class InputManagerJS : MonoBehaviour {
 			else if( t.phase == TouchPhase.Ended  ||
 					t.phase == TouchPhase.Canceled)
 			{
-				if (button == null)
-					button = null;
-				else
+				if (button != null)
 					GUIManagerJS.Instance().ButtonUp(button);
 			}
 		}

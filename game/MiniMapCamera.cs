@@ -14,8 +14,6 @@ public class MiniMapCamera : MonoBehaviour {
 		// Follows the player on x and z only; the camera keeps its own height.
 		Vector3 pos = transform.position;
 		pos.x = Player.position.x;
-		transform.position = pos;
-		pos = transform.position;
 		pos.z = Player.position.z;
 		transform.position = pos;
 		// Turns with the player's heading and keeps its own tilt.

@@ -24,21 +24,15 @@ public class WheelSuspension_Script : MonoBehaviour
 		// copy alone would not touch the wheel.
 		JointSpring front = FrontLeftWheel.suspensionSpring;
 		front.spring = springForceFront;
+		front.damper = damperForce;
 		FrontLeftWheel.suspensionSpring = front;
-		float damper = damperForce;
-		JointSpring frontDamper = FrontLeftWheel.suspensionSpring;
-		frontDamper.damper = damper;
-		FrontLeftWheel.suspensionSpring = frontDamper;
 
 		FrontRightWheel.radius = wheelRadius;
 		FrontRightWheel.suspensionDistance = springLength;
 		JointSpring frontRight = FrontRightWheel.suspensionSpring;
 		frontRight.spring = springForceFront;
+		frontRight.damper = damperForce;
 		FrontRightWheel.suspensionSpring = frontRight;
-		float frontRightDamper = damperForce;
-		JointSpring frontRightDmp = FrontRightWheel.suspensionSpring;
-		frontRightDmp.damper = frontRightDamper;
-		FrontRightWheel.suspensionSpring = frontRightDmp;
 
 		BackLeftWheel.radius = wheelRadius;
 		BackLeftWheel.suspensionDistance = springLength;
@@ -46,20 +40,14 @@ public class WheelSuspension_Script : MonoBehaviour
 		// Rear wheels take springForceRear (5500 by default) instead of the front 8500; radius,
 		// travel and damper are the same on all four wheels.
 		back.spring = springForceRear;
+		back.damper = damperForce;
 		BackLeftWheel.suspensionSpring = back;
-		float rearDamper = damperForce;
-		JointSpring backDamper = BackLeftWheel.suspensionSpring;
-		backDamper.damper = rearDamper;
-		BackLeftWheel.suspensionSpring = backDamper;
 
 		BackRightWheel.radius = wheelRadius;
 		BackRightWheel.suspensionDistance = springLength;
 		JointSpring backRight = BackRightWheel.suspensionSpring;
 		backRight.spring = springForceRear;
+		backRight.damper = damperForce;
 		BackRightWheel.suspensionSpring = backRight;
-		float rearDamperRight = damperForce;
-		JointSpring backRightDamper = BackRightWheel.suspensionSpring;
-		backRightDamper.damper = rearDamperRight;
-		BackRightWheel.suspensionSpring = backRightDamper;
 	}
 }
