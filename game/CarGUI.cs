@@ -200,15 +200,15 @@ public class CarGUI : MonoBehaviour
 			timecount = Time.time - starttime;
     	
 			int min = (int)(Mathf.Floor(timecount / 60));
-			// The third field is tenths of a second, not milliseconds: 75.37 s gives min 1, sec
-			// 15, milsec 3 and prints "01:15:03".
+			// The third field is tenths of a second: 75.37 s gives min 1, sec 15, tenths 3 and
+			// prints "01:15:03".
 			int sec = (int)(timecount % 60);
-			int milsec = (int)(timecount * 10 % 10);
+			int tenths = (int)(timecount * 10 % 10);
 			
 			// Whole milliseconds since StartNow; 75.37 s gives 75370.
 			TimeMiliSec = (int)(timecount * 1000f);
 			
-	    	timeCounter = string.Format("{0:00}:{1:00}:{2:00}", min,sec,milsec);
+	    	timeCounter = string.Format("{0:00}:{1:00}:{2:00}", min,sec,tenths);
 		}
 		
 	}
@@ -372,12 +372,10 @@ public class CarGUI : MonoBehaviour
 				
 				if(GameManager.isBoss == true)
 				{
-					// This local Index hides the public Index field. The saved mission counter
-					// moves forward only after beating a boss.
-					int Index = 0;
-					Index = PlayerPrefs.GetInt("Mission");
-					Index ++;
-					PlayerPrefs.SetInt("Mission",Index);
+					// The saved mission counter moves forward only after beating a boss.
+					int mission = PlayerPrefs.GetInt("Mission");
+					mission ++;
+					PlayerPrefs.SetInt("Mission",mission);
 					GameManager.isBoss = false;
 				}
 				
@@ -457,14 +455,13 @@ public class CarGUI : MonoBehaviour
 	{
 		if(once == true)
 		{
-			int Rank = 0;
-			Rank = PlayerPrefs.GetInt("Rank");
-			Rank ++;
-			PlayerPrefs.SetInt("Rank",Rank);
+			int rank = PlayerPrefs.GetInt("Rank");
+			rank ++;
+			PlayerPrefs.SetInt("Rank",rank);
 	
-			int Money = PlayerPrefs.GetInt("Money");
-			Money += GameManager.MissionPrize;
-			PlayerPrefs.SetInt("Money",Money);
+			int money = PlayerPrefs.GetInt("Money");
+			money += GameManager.MissionPrize;
+			PlayerPrefs.SetInt("Money",money);
 			
 			once = false;
 		}

@@ -22,8 +22,8 @@ public class RaceTimer : MonoBehaviour {
 		float timecount = Time.time - starttime;
 		int min = (int)(Mathf.Floor(timecount / 60));
 		int sec = (int)(timecount % 60);
-		int milsec = (int)(timecount * 10 % 10);
-		myLabel.text = string.Format("{0:00}:{1:00}:{2:00}", min, sec, milsec);
+		int tenths = (int)(timecount * 10 % 10);
+		myLabel.text = string.Format("{0:00}:{1:00}:{2:00}", min, sec, tenths);
 	}
 
 	public virtual void StopTimer () {
