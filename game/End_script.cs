@@ -75,18 +75,13 @@ public virtual void OnGUI () {
 			GUI.Label(new Rect(x,y-posisheigher,width,height), "Oh dear...you came last");
 		}
 //then displays countdown message with the changing value of the countdown variable.
-		GUI.Label(new Rect(x,y,width,height), ""+"" + countdown + " seconds until reload");
+		GUI.Label(new Rect(x,y,width,height), countdown + " seconds until reload");
 	}
 
 }
 
 //counts the countdown down by one each second until it reaches 0. Nested coroutines are used.
-public
-virtual
-IEnumerator
-CountDown
-(
-)
+public virtual IEnumerator CountDown()
 {
 	//wait for decrease in countdown until 0 where it stops the coroutine
 	if(countdown>0){
@@ -98,12 +93,7 @@ CountDown
 	}
 }
 
-public
-virtual
-void
-AvoidCycleError
-(
-)
+public virtual void AvoidCycleError()
 {
 	StartCoroutine(CountDown());
 }

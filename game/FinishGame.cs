@@ -97,6 +97,4 @@ public class FinishGame : MonoBehaviour {
 		money += GameManager.MissionPrize;
 		PlayerPrefs.SetInt("Money",money);
 	}
-	public virtual void Main () {
-	}
 }

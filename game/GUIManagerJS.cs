@@ -16,11 +16,6 @@ public class GUIManagerJS : MonoBehaviour {
 	public GameObject HelpGO;
 	public GameObject SettingsGO;
 	public GameObject ExitDialog;
- static GUIManagerJS()
-	{
-		myInstance = null;
-		instances = 0;
-	}
 	
 	/// <summary>
 	/// Returns the cached instance, or searches the loaded scene for one when none is cached yet;
@@ -528,7 +523,5 @@ public class GUIManagerJS : MonoBehaviour {
 		MainMenu.SetActive(false);
 		BottomBar.SendMessage("GoDown");
 		ExitDialog.SetActive(true);
-	}
-	public virtual void Main () {
 	}
 }

@@ -26,6 +26,4 @@ public class GameManager : MonoBehaviour {
 
 	public virtual void Update () {
 	}
-	public virtual void Main () {
-	}
 }

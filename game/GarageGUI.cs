@@ -2,28 +2,18 @@ using UnityEngine;
 
 [System.Serializable]
 public class GarageGUI : MonoBehaviour {
-	private float native_width;	
-	private float native_height;
+	private float native_width = 1280;
+	private float native_height = 800;
 	
-	public Rect R_ArrowR;
-	public Rect L_ArrowR;
+	public Rect R_ArrowR = new Rect(0,0,0,0);
+	public Rect L_ArrowR = new Rect(0,0,0,0);
 	public GUIStyle L_Arrow;
 	public GUIStyle R_Arrow;
 	public GameObject CarManager;
 	
-	public Rect BackR;
+	public Rect BackR = new Rect(0,0,0,0);
 	public GUIStyle BackStyle;
 	public bool hide;
-	public GarageGUI() 
-	{
-		native_width = 1280;
-		native_height = 800;
-		R_ArrowR = new Rect(0,0,0,0);
-		L_ArrowR = new Rect(0,0,0,0);
-		BackR = new Rect(0,0,0,0);
-		
-		
-	}
 	
 	// Use this for initialization
 	public virtual void Start () {
@@ -76,7 +66,5 @@ public class GarageGUI : MonoBehaviour {
 	
 	public virtual void ShowBack (){
 		hide = false;
-	}
-	public virtual void Main () {
 	}
 }

@@ -25,6 +25,4 @@ public class GetMoney : MonoBehaviour {
 		}else
 			GetComponent<UILabel>().text = "You have enough coins to buy this car";
 	}
-	public virtual void Main () {
-	}
 }

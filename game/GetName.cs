@@ -27,6 +27,4 @@ public class GetName : MonoBehaviour {
 			}
 		
 	}
-	public virtual void Main () {
-	}
 }

@@ -30,6 +30,4 @@ public class GetRank : MonoBehaviour {
 		
 	}
 	
-	public virtual void Main () {
-	}
 }

@@ -10,6 +10,4 @@ public class GetScore : MonoBehaviour {
 	}
 	public virtual void Update () {
 	}
-	public virtual void Main () {
-	}
 }

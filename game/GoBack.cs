@@ -36,6 +36,4 @@ public class GoBack : MonoBehaviour {
 		MissionParent.SetActive(false);
 		
 	}
-	public virtual void Main () {
-	}
 }

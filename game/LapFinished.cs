@@ -23,6 +23,4 @@ public class LapFinished : MonoBehaviour {
 			Finished = true;
 		}
 	}
-	public virtual void Main () {
-	}
 }

@@ -23,6 +23,4 @@ public class LevelLoad : MonoBehaviour {
 
 		Application.LoadLevel("NewMenu");
 	}
-	public virtual void Main () {
-	}
 }

@@ -38,6 +38,4 @@ public class LoadMissionData : MonoBehaviour {
 		RaceButton.GetComponent<RaceButton>().EnemyRank = this.EnemyRank;
 		RaceButton.GetComponent<RaceButton>().isBoss = this.isBoss;
 	}
-	public virtual void Main () {
-	}
 }

@@ -22,6 +22,4 @@ public class LoadSplash : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel("Splash");
 	}
-	public virtual void Main () {
-	}
 }
