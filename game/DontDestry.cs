@@ -6,7 +6,7 @@ public class DontDestry : MonoBehaviour {
 public virtual void Awake () {
 
 // Keeps the screen awake and this object alive across scene loads.
-Screen.sleepTimeout = -1;
+Screen.sleepTimeout = SleepTimeout.NeverSleep;
             DontDestroyOnLoad(this);
 }
 

@@ -236,6 +236,8 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout { public const int NeverSleep = -1; }
+
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
